@@ -1,0 +1,54 @@
+using UnityEngine;
+
+public class Answer12 : AnswerBase
+{
+    // 鍵つくりにヒントを得た棚の引き出し
+    private GameObject m_MiseTanaHirakiLObj;
+    private GameObject m_MiseTanaHirakiRObj;
+    private Quaternion m_MiseTanaHirakiLRotateBK;
+    private Quaternion m_MiseTanaHirakiRRotateBK;
+
+    // 星の箱の蝶番
+    private GameObject m_HoshiHakoFutaObj;
+    private Vector3 m_HoshiHakoFutaPosBK;
+    private Quaternion m_HoshiHakoFutaRotateBK;
+
+
+    // シーン毎の初期化処理
+    protected override void BackUpGameObjectState()
+    {
+        // 鍵つくりにヒントを得た棚の引き出し
+        m_MiseTanaHirakiLObj = ((Transform)GameObject.FindWithTag("RoomController").transform.Find("genzai/mise/mise_tana_hiraki_L")).gameObject;
+        m_MiseTanaHirakiRObj = ((Transform)GameObject.FindWithTag("RoomController").transform.Find("genzai/mise/mise_tana_hiraki_R")).gameObject;
+        m_MiseTanaHirakiLRotateBK = m_MiseTanaHirakiLObj.transform.localRotation;
+        m_MiseTanaHirakiRRotateBK = m_MiseTanaHirakiRObj.transform.localRotation;
+
+        // 星の箱の蝶番
+        m_HoshiHakoFutaObj = ((Transform)GameObject.FindWithTag("RoomController").transform.Find("genzai/mise/mise_hoshi_hako_futa")).gameObject;
+        m_HoshiHakoFutaPosBK = m_HoshiHakoFutaObj.transform.localPosition;
+        m_HoshiHakoFutaRotateBK = m_HoshiHakoFutaObj.transform.localRotation;
+
+        // 一度に変化させる事になるため、1つのメソッドでオブジェクトを制御する
+        // 鍵つくりにヒントを得た棚の引き出し
+        m_MiseTanaHirakiLObj.transform.localRotation = Quaternion.Euler(new Vector3(0, 110, 0));
+        m_MiseTanaHirakiRObj.transform.localRotation = Quaternion.Euler(new Vector3(0, -110, 0));
+
+        // 星の箱の蝶番
+        m_HoshiHakoFutaObj.transform.localPosition = new Vector3(-3.434f, 0.652f, 10.988f);
+        m_HoshiHakoFutaObj.transform.localRotation = Quaternion.Euler(new Vector3(20.44f, 0f, 10.83f));
+    }
+
+
+    // シーン終了時
+    protected override void RestoreGameObject()
+    {
+        // 鍵つくりにヒントを得た棚の隠し部屋
+        m_MiseTanaHirakiLObj.transform.localRotation = m_MiseTanaHirakiLRotateBK;
+        m_MiseTanaHirakiRObj.transform.localRotation = m_MiseTanaHirakiRRotateBK;
+
+        // 星の箱の蝶番
+        m_HoshiHakoFutaObj.transform.localPosition = m_HoshiHakoFutaPosBK;
+        m_HoshiHakoFutaObj.transform.localRotation = m_HoshiHakoFutaRotateBK;
+    }
+
+}
