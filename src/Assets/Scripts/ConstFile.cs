@@ -143,4 +143,23 @@ public static class Const
         public static readonly int      GENDAI = 0;
         public static readonly int      KAKO = 1;
     }
+
+    // イベントフラグ（eventInfoの番号）
+    public enum EventFlag
+    {
+        MISE_DOOR_OPEN = 1,             // 店の扉を開けた
+        OPEN_KEY_SEKIHI = 2,            // 庭の石碑の扉を開けた
+        OPEN_KEY_KOTATSU = 4,           // 猫の手のしかけを解いた
+        OPEN_SHIKAKE_TOKEI2 = 13,       // 神経衰弱式時計を解いた
+        OTESTU = 14,                    // 揺れる時計を巻いた
+        GET_ITEM_KAGI = 16,             // 過去の店の扉を開けた
+        CURTAIN_OPEN = 17,              // 湯呑の下のピースを取った
+        TOBIRA_OPEN = 28,               // Jigsawパズルの鍵を全部回した
+        OPEN_KEY_ANITA_OMAWARI = 31,    // どら焼きのしかけを解いた
+        OPEN_SHIKAKE_YATAI = 34,        // キネを使った
+        GET_ITEM_MOCHI_2 = 35,          // 臼の餅を取った
+        GET_ITEM_MOCHI = 39,            // 七輪に餅を置いた
+        OPEN_KEY_NIWA_MOCHI = 40,       // 七輪に火をつけた
+        OPEN_KEY_NIWATOBIRA = 45        // 最終鍵を使った
+    }
 }

@@ -483,7 +483,7 @@ public class RoomController : MonoBehaviour {
 			m_MiseCounterOpenShitaKakoObj.transform.localRotation = Quaternion.identity;
 		}
 		// 揺れる時計
-		m_TokeiFurikoObj.transform.localRotation = Quaternion.identity;
+		m_TokeiFurikoKakoObj.transform.localRotation = Quaternion.identity;
 		m_FurikoTimer = 0.5f;
 		m_OnFurikoHidari = true;
 		m_OnFurikoKako = true;

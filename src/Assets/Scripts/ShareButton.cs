@@ -51,6 +51,7 @@ public class ShareButton : MonoBehaviour
 	{
 		// エディットの文字も自由に入れ替える
 		string shareMessage = this.GetShareMessage();
+		NativeShare.Share(shareMessage, m_ShareImage);
 	}
 
 	/*!	シェアメニューで表示される文章

@@ -1,0 +1,54 @@
+// Stand-in for the Unity engine's built-in components: Camera, AudioSource, Animator, ParticleSystem, Renderer.
+// What a player would hear is printed; nothing is drawn.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public class Camera : Behaviour
+	{
+		public float fieldOfView { get; set; } = 60f;
+		public static Camera main { get { return GameObject.FindWithTag("MainCamera")?.GetComponent<Camera>(); } }
+	}
+
+	public class AudioClip : Object { }
+
+	public class AudioSource : Behaviour
+	{
+		public AudioClip clip;
+		public float volume { get; set; } = 1f;
+		public bool isPlaying { get; private set; }
+		public void Play() { isPlaying = true; Engine.Print("Sound " + gameObject.name + " (volume " + volume.ToString("0.##") + ")"); }
+		public void Stop() { isPlaying = false; }
+	}
+
+	public class Animator : Behaviour
+	{
+		[NonSerialized] Dictionary<string, bool> m_Bools = new Dictionary<string, bool>();
+		// アニメーションイベントの代わりにホストが受け取る
+		public static event Action<Animator, string> Triggered;
+		public void SetBool(string name, bool value) { m_Bools[name] = value; }
+		public bool GetBool(string name) { return m_Bools.TryGetValue(name, out bool v) && v; }
+		public void SetTrigger(string name) { Triggered?.Invoke(this, name); }
+	}
+
+	public class ParticleSystem : Component
+	{
+		public float duration = 1f;
+		[NonSerialized] float m_Born = -1f;
+		// 再生時間を過ぎると消える
+		public bool IsAlive(bool withChildren)
+		{
+			if (m_Born < 0) m_Born = Time.time;
+			return Time.time - m_Born < duration;
+		}
+	}
+
+	public class Renderer : Component
+	{
+		[NonSerialized] Material m_Material;
+		public Material material { get { return m_Material ?? (m_Material = new Material()); } set { m_Material = value; } }
+	}
+
+	public class MeshRenderer : Renderer { }
+}
