@@ -18,7 +18,7 @@ namespace UnityEngine
 		public AudioClip clip;
 		public float volume { get; set; } = 1f;
 		public bool isPlaying { get; private set; }
-		public void Play() { isPlaying = true; Engine.Print("Sound " + gameObject.name + " (volume " + volume.ToString("0.##") + ")"); }
+		public void Play() { isPlaying = true; Engine.Print("Sound " + gameObject.name + " (volume " + volume.ToString("0.##", System.Globalization.CultureInfo.InvariantCulture) + ")"); }
 		public void Stop() { isPlaying = false; }
 	}
 
