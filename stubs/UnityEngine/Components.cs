@@ -35,13 +35,9 @@ namespace UnityEngine
 	public class ParticleSystem : Component
 	{
 		public float duration = 1f;
-		[NonSerialized] float m_Born = -1f;
-		// 再生時間を過ぎると消える
-		public bool IsAlive(bool withChildren)
-		{
-			if (m_Born < 0) m_Born = Time.time;
-			return Time.time - m_Born < duration;
-		}
+		[NonSerialized] internal float m_Born = -1f;
+		// 有効になるたびに再生し、再生時間を過ぎると消える
+		public bool IsAlive(bool withChildren) { return m_Born >= 0 && Time.time - m_Born < duration; }
 	}
 
 	public class Renderer : Component

@@ -54,6 +54,8 @@ namespace UnityEngine
 
 		public static void Frame()
 		{
+			// フレームの合間（ホストのタップ）に頼まれた Destroy は、そのタップのフレームの終わりの分
+			FlushDestroyQueue();
 			s_Frame++;
 			s_Time = s_Frame * (double)FrameTime;
 			Time.deltaTime = FrameTime;
@@ -69,6 +71,11 @@ namespace UnityEngine
 			foreach (Routine r in s_Routines.ToArray())
 				if (r.endOfFrame) { r.endOfFrame = false; Step(r); }
 			s_Routines.RemoveAll(r => r.done);
+			FlushDestroyQueue();
+		}
+
+		static void FlushDestroyQueue()
+		{
 			var queue = s_DestroyQueue.ToArray();
 			s_DestroyQueue.Clear();
 			foreach (Object o in queue) DestroyNow(o);
@@ -101,6 +108,7 @@ namespace UnityEngine
 			if (s_Suspend > 0 || go.m_Destroyed) return;
 			bool active = go.activeInHierarchy;
 			foreach (Component c in go.m_Components.ToArray()) {
+				if (c is ParticleSystem p) p.m_Born = !active ? -1f : p.m_Born < 0 ? Time.time : p.m_Born;
 				if (!(c is MonoBehaviour b) || b.m_Destroyed) continue;
 				if (active && !b.m_Awoken) { b.m_Awoken = true; Call(b, "Awake"); }
 				active = go.activeInHierarchy;
@@ -299,8 +307,8 @@ namespace UnityEngine
 			for (Type t = src.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(Component) && t != typeof(Object) && t != typeof(object); t = t.BaseType) {
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
 					// エンジン側の部品は状態をすべて、ゲーム側はシリアライズされるフィールドだけ写す
-					bool copy = !f.IsNotSerialized && t.Assembly == s_Self
-						|| ((f.IsPublic || f.IsDefined(typeof(SerializeField))) && !f.IsInitOnly && !f.IsNotSerialized && Serializable(f.FieldType));
+					bool copy = !f.IsDefined(typeof(NonSerializedAttribute)) && (t.Assembly == s_Self
+						|| (f.IsPublic || f.IsDefined(typeof(SerializeField))) && !f.IsInitOnly && Serializable(f.FieldType));
 					if (copy) f.SetValue(dst, CopyValue(f.GetValue(src), map));
 				}
 			}
