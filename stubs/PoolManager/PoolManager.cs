@@ -22,12 +22,10 @@ namespace PathologicalGames
 
         public SpawnPool this[string poolName] { get { return pools[poolName]; } }
 
-        public bool ContainsKey(string poolName) { return pools.ContainsKey(poolName); }
-
         // Makes a new, empty pool under that name (replacing one of the same name).
         public SpawnPool Create(string poolName)
         {
-            SpawnPool pool = new SpawnPool(poolName);
+            SpawnPool pool = new SpawnPool();
             pools[poolName] = pool;
             return pool;
         }
@@ -41,20 +39,15 @@ namespace PathologicalGames
 
         public Transform this[string prefabName] { get { return prefabs[prefabName]; } }
 
-        public bool ContainsKey(string prefabName) { return prefabs.ContainsKey(prefabName); }
-
         internal void Add(Transform prefab) { prefabs[prefab.name] = prefab; }
     }
 
     public class SpawnPool
     {
-        public readonly string poolName;
         public readonly PrefabsDict prefabs = new PrefabsDict();
         readonly List<Transform> spawned = new List<Transform>();
         readonly Dictionary<Transform, Transform> instancePrefab = new Dictionary<Transform, Transform>();   // copy -> its prefab
         readonly Dictionary<Transform, List<Transform>> despawned = new Dictionary<Transform, List<Transform>>();
-
-        internal SpawnPool(string poolName) { this.poolName = poolName; }
 
         // Registers a prefab, found afterwards by its name in `prefabs`.
         public void Add(Transform prefab) { prefabs.Add(prefab); }
@@ -91,8 +84,5 @@ namespace PathologicalGames
             if (!despawned.TryGetValue(prefab, out free)) despawned[prefab] = free = new List<Transform>();
             free.Add(instance);
         }
-
-        // Copies now out in the scene (host, tests).
-        public bool IsSpawned(Transform instance) { return spawned.Contains(instance); }
     }
 }

@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine's built-in components: Camera, AudioSource, Animator, ParticleSystem, Renderer.
 // What a player would hear is printed; nothing is drawn.
 using System;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -11,11 +10,8 @@ namespace UnityEngine
 		public static Camera main { get { return GameObject.FindWithTag("MainCamera")?.GetComponent<Camera>(); } }
 	}
 
-	public class AudioClip : Object { }
-
 	public class AudioSource : Behaviour
 	{
-		public AudioClip clip;
 		public float volume { get; set; } = 1f;
 		public bool isPlaying { get; private set; }
 		public void Play() { isPlaying = true; Engine.Print("Sound " + gameObject.name + " (volume " + volume.ToString("0.##", System.Globalization.CultureInfo.InvariantCulture) + ")"); }
@@ -24,11 +20,10 @@ namespace UnityEngine
 
 	public class Animator : Behaviour
 	{
-		[NonSerialized] Dictionary<string, bool> m_Bools = new Dictionary<string, bool>();
 		// アニメーションイベントの代わりにホストが受け取る
 		public static event Action<Animator, string> Triggered;
-		public void SetBool(string name, bool value) { m_Bools[name] = value; }
-		public bool GetBool(string name) { return m_Bools.TryGetValue(name, out bool v) && v; }
+		// 描画しないのでアニメーションの状態は持たない
+		public void SetBool(string name, bool value) { }
 		public void SetTrigger(string name) { Triggered?.Invoke(this, name); }
 	}
 

@@ -60,7 +60,6 @@ namespace UnityEngine
 		public static int GetInt(string key, int defaultValue = 0) { Ensure(); return s_Ints.TryGetValue(key, out int v) ? v : defaultValue; }
 		public static float GetFloat(string key, float defaultValue = 0f) { Ensure(); return s_Floats.TryGetValue(key, out float v) ? v : defaultValue; }
 		public static bool HasKey(string key) { Ensure(); return s_Ints.ContainsKey(key) || s_Floats.ContainsKey(key); }
-		public static void DeleteKey(string key) { Ensure(); s_Ints.Remove(key); s_Floats.Remove(key); }
 		public static void Save()
 		{
 			Ensure();

@@ -20,7 +20,6 @@ namespace UnityEngine
 
 		public Transform parent { get { return m_Parent; } }
 		public int childCount { get { return m_Children.Count; } }
-		public Transform GetChild(int index) { return m_Children[index]; }
 		public IEnumerator GetEnumerator() { return m_Children.ToArray().GetEnumerator(); }
 
 		internal void TakeOver(Transform old)

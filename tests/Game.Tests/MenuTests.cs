@@ -84,6 +84,7 @@ public class MenuTests : GameTest
 		Assert.Equal(0.2f, Commands.Find("GameController/BGM").GetComponent<AudioSource>().volume, 3);
 		Assert.False(PlayerPrefs.HasKey("MusicVolume"));
 		Assert.Contains("Sound SystemButtonTapSound (volume 0.4)", Do("tap UIController/Canvas/SoundBoard OnCloseButton"));
+		Assert.Contains("Sound ItemController (volume 0.4)", Do("send ItemController GetItem 2"));
 		Assert.Equal(0.2f, PlayerPrefs.GetFloat("MusicVolume"), 3);
 		Assert.Equal(0.4f, PlayerPrefs.GetFloat("EffectVolume"), 3);
 

@@ -46,6 +46,9 @@ public class AudioMixerController : MonoBehaviour
 		{
 			effectList[i].volume = _volume;
 		}
+		//アイテム取得音と施錠音も効果音
+		GameObject.FindWithTag("ItemController").GetComponent<AudioSource>().volume = _volume;
+		GameObject.FindWithTag("UIController").GetComponent<UIController>().m_LockImageObj.GetComponent<LockImageObj>().m_AudioSource.volume = _volume;
 	}
 
 	private void PlayTapSound()					{ m_TapSound.Play(); }
