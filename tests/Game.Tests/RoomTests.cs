@@ -35,6 +35,22 @@ public class RoomTests : GameTest
 	}
 
 	[Fact]
+	public void SavedEventsSetTheFireTheGrilledMochiAndTheOpenGardenLid()
+	{
+		PlayerPrefs.SetInt(Const.PlayerPrefsKey.SaveGameOn, Const.SaveGame.DATA_ARI);
+		foreach (int n in new[] { 39, 40, 45 }) PlayerPrefs.SetInt(Const.PlayerPrefsKey.EventInfo + n, Const.EventInfo.ON);
+		PlayerPrefs.Save();
+		Start();
+		Do("send UIController StartLoadGame");
+
+		Assert.Equal("EFF_SitirinFire", Line("effects"));
+		Assert.True(Commands.Find("RoomController/kako/mise/set_item_mochi_yaita").activeSelf);
+		Assert.False(Commands.Find("RoomController/kako/mise/set_item_mochi").activeSelf);
+		Quaternion lid = At("RoomController/genzai/niwa/niwa_tobira_R/niwa_tobira_shikake_futa").localRotation;
+		Assert.True(Math.Abs(Quaternion.Dot(lid, Quaternion.Euler(150, 0, 0))) > 0.999f);
+	}
+
+	[Fact]
 	public void TimeTravelFlashesOutToThePastAndBackSavingTheEra()
 	{
 		Do(NewGame);
