@@ -117,18 +117,7 @@ namespace DG.Tweening
             Quaternion from = Quaternion.identity;
             Quaternion to = Quaternion.Euler(endValue);
             return new Tweener(duration, Alive(target), () => from = target.localRotation,
-                p => target.localRotation = p >= 1f ? to : Nlerp(from, to, p));
-        }
-
-        static Quaternion Nlerp(Quaternion a, Quaternion b, float p)
-        {
-            float dot = a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w;
-            float s = dot < 0f ? -1f : 1f;       // same rotation, other sign: keeps the short way
-            float x = a.x + (s * b.x - a.x) * p, y = a.y + (s * b.y - a.y) * p;
-            float z = a.z + (s * b.z - a.z) * p, w = a.w + (s * b.w - a.w) * p;
-            float len = MathF.Sqrt(x * x + y * y + z * z + w * w);
-            if (len < 1e-6f) return b;
-            return new Quaternion(x / len, y / len, z / len, w / len);
+                p => target.localRotation = p >= 1f ? to : Quaternion.Lerp(from, to, p));
         }
 
         public static Tweener DOLocalRotate(this Transform target, Vector3 endValue, float duration, RotateMode mode = RotateMode.Fast)
